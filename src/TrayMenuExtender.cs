@@ -1,0 +1,55 @@
+namespace WinNotifications;
+
+using System;
+using System.Windows.Forms;
+using Notifications;
+
+public static class TrayMenuExtender
+{
+    /// <summary>
+    /// Items are appended, so calling this twice on one menu duplicates them.
+    /// </summary>
+    public static void InitAgentItems(this ContextMenuStrip menu) {
+        menu.addDisableThis();
+        menu.AddDisableAll();
+        menu.PinThis();
+    }
+
+    private static void addDisableThis(this ContextMenuStrip menu) {
+        var item = new ToolStripMenuItem();
+        item.Text = Txt.Get("IDS_DisableNotification");
+        item.Click += onClickDisable;
+
+        menu.Items.Add(item);
+    }
+
+    private static void AddDisableAll(this ContextMenuStrip menu) {
+        var item = new ToolStripMenuItem();
+        item.Text = Txt.Get("IDS_DisableAllNotifications");
+        item.Click += onClickDisableAll;
+
+        menu.Items.Add(item);
+    }
+
+    private static void PinThis(this ContextMenuStrip menu) {
+        var item = new ToolStripMenuItem();
+        item.Text = Txt.Get("IDS_PinNotification");
+        item.Click += onClickPin;
+
+        menu.Items.Add(item);
+    }
+
+    private static void onClickDisable(object? Sender, EventArgs e) {
+        var sender = Sender as ToolStripMenuItem;
+        // Owner is the menu strip the item was added to. Its tag is the ID of the note last shown
+        // as a balloon.
+        var menu = sender.Owner;
+
+        // Only that one note is excluded, not the whole notification set.
+        ExcludedNotifications.Add(new RegistredNotification(menu.Tag.ToString()));
+    }
+
+    private static void onClickDisableAll(object? Sender, EventArgs e) { }
+
+    private static void onClickPin(object? Sender, EventArgs e) { }
+}
