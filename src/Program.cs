@@ -3,6 +3,7 @@ namespace WinNotifications;
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 internal static class Program
@@ -17,6 +18,12 @@ internal static class Program
         AppDomain.CurrentDomain.AssemblyResolve += Library_AssemblyResolve;
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
+        Run();
+    }
+
+    // GUI's fields need Library, so GUI is only named in a method compiled after the handler is registered.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void Run() {
         Application.Run(new GUI());
     }
 
@@ -48,7 +55,7 @@ internal static class Program
             asm = Loadstream(stream);
         }
         else
-            return Assembly.Load("");
+            return null;
 
         return asm;
     }

@@ -1,0 +1,6 @@
+namespace Notifications;
+
+public interface INotificator
+{
+    void Display(Notification note);
+}
