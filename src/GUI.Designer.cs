@@ -51,6 +51,7 @@ partial class GUI
             // _ico
             //
             this._ico.Icon = ((System.Drawing.Icon)(resources.GetObject("_ico.Icon")));
+            this._ico.ContextMenuStrip = this._menu;
             this._ico.Tag = "";
             this._ico.BalloonTipClicked += new System.EventHandler(this.onBaloonTipClicked);
             //

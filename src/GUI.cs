@@ -29,6 +29,7 @@ public partial class GUI : Form
         // Config notices are written at construction, before the form loads.
         _nCFG.Run();
         _nIco = new IcoNotificator(ref _ico, ref _menu);
+        _menu.InitAgentItems();
         initLabels();
     }
 
@@ -165,7 +166,7 @@ public partial class GUI : Form
         SetDisabled();
     }
 
-    private void SetDisabled()
+    internal static void SetDisabled()
     {
         // The state is stored before exiting, so it applies to later runs.
         DisableNotifications.State = DisableNotifications.States.Disabled;

@@ -1,6 +1,7 @@
 namespace WinNotifications;
 
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Notifications;
 
@@ -49,7 +50,15 @@ public static class TrayMenuExtender
         ExcludedNotifications.Add(new RegistredNotification(menu.Tag.ToString()));
     }
 
-    private static void onClickDisableAll(object? Sender, EventArgs e) { }
+    private static void onClickDisableAll(object? Sender, EventArgs e) {
+        GUI.SetDisabled();
+    }
 
-    private static void onClickPin(object? Sender, EventArgs e) { }
+    private static void onClickPin(object? Sender, EventArgs e) {
+        var sender = Sender as ToolStripMenuItem;
+        // The menu and the form's timer share the form's components container. With the timer
+        // stopped, the shown note keeps its icon, tooltip and menu in the tray.
+        foreach (var timer in sender.Owner.Container.Components.OfType<Timer>())
+            timer.Stop();
+    }
 }
