@@ -30,6 +30,12 @@ public partial class GUI : Form
         _nCFG.Run();
         _nIco = new IcoNotificator(ref _ico, ref _menu);
         _menu.InitAgentItems();
+        // Mono's ContextMenuStrip(IContainer) and NotifyIcon(IContainer) leave them out of the
+        // container: the pin item looks for the timer there, and closing disposes the icons through
+        // it. On .NET this adds nothing.
+        components.Add(_menu);
+        components.Add(_ico);
+        components.Add(mainIco);
         initLabels();
     }
 
@@ -55,6 +61,11 @@ public partial class GUI : Form
 
     private void OnLoad(object? sender, EventArgs? e)
     {
+        // Mono raises Load again when ShowWindow's ShowInTaskbar recreates the handle; the notes
+        // are loaded once.
+        if (_notifications != null)
+            return;
+
         _notifications = new NotificationsToDisplay();
         _ngui?.SetNotifications(_notifications);
         // This fills the grid once. The same collection is then enumerated separately for the tray
