@@ -21,7 +21,8 @@ internal static class Program
         Run();
     }
 
-    // GUI's fields need Library, so GUI is only named in a method compiled after the handler is registered.
+    // GUI's fields need Library, so GUI is only named in a method that is compiled after the
+    // handler is registered.
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Run() {
         Application.Run(new GUI());

@@ -39,7 +39,7 @@ public class TrayTests : GuiTest
 
         new IcoNotificator(ref ico, ref menu).Display(new Notification(new XElement("note", new XAttribute("header", header))));
 
-        Assert.Equal(header.Substring(0, 60) + "...", ico.Text);
+        Assert.Equal(header.Substring(0, 60) + "...", ico!.Text);
         ico.Dispose();
     }
 
