@@ -67,6 +67,11 @@ public abstract class GuiTest : IDisposable
     protected static void Call(object owner, string method, params object[] args) =>
         owner.GetType().GetMethod(method, Members).Invoke(owner, args);
 
+    /// <summary>
+    /// One tick of the form's 3-second timer.
+    /// </summary>
+    protected static void Tick(GUI gui) => Call(Get<System.Windows.Forms.Timer>(gui, "_timer"), "OnTick", EventArgs.Empty);
+
     protected static string[] Rows(DataGridView grid) =>
         grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value).ToArray();
 

@@ -18,7 +18,7 @@ public class LinkTests : GuiTest
         ClickLink(Get<DataGridView>(gui, "_grid"));
         Assert.Equal(new[] { "https://example.com/welcome" }, Opened(log, 1));
 
-        Call(Get<Timer>(gui, "_timer"), "OnTick", EventArgs.Empty);
+        Tick(gui);
         Call(gui, "onBaloonTipClicked", Get<NotifyIcon>(gui, "_ico"), EventArgs.Empty);
         Assert.Equal(new[] { "https://example.com/welcome", "https://example.com/welcome" }, Opened(log, 2));
     }

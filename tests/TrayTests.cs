@@ -1,6 +1,5 @@
 namespace WinNotifications.Tests;
 
-using System;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Notifications;
@@ -8,8 +7,6 @@ using Xunit;
 
 public class TrayTests : GuiTest
 {
-    private static void Tick(GUI gui) => Call(Get<Timer>(gui, "_timer"), "OnTick", EventArgs.Empty);
-
     [Fact]
     public void Timer_ShowsTheNotesInTurnSkipsConfigAndLicenseAndHidesAfterTheLast()
     {
