@@ -3,6 +3,7 @@ namespace WinNotifications;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Windows.Forms;
 using Notifications;
 
@@ -150,9 +151,9 @@ public partial class GUI : Form
                 return;
 
             var note = _iterator.Current;
-            // Matches the filter in CNotis_GUI.Display. A skipped note still leaves the icon
-            // hidden for this tick.
-            if (note is ActiveLic_Noti)
+            // Matches the filters of CNotis_GUI.Display: the current culture's language, no license
+            // notes. A skipped note still leaves the icon hidden for this tick.
+            if (note is ActiveLic_Noti || !note.IsLanguage(CultureInfo.CurrentCulture.TwoLetterISOLanguageName))
                 return;
 
             _nIco?.Display(note);

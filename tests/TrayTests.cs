@@ -8,7 +8,7 @@ using Xunit;
 public class TrayTests : GuiTest
 {
     [Fact]
-    public void Timer_ShowsTheNotesInTurnSkipsConfigAndLicenseAndHidesAfterTheLast()
+    public void Timer_ShowsTheCultureLanguageNotesInTurnSkipsConfigAndLicenseAndHidesAfterTheLast()
     {
         var gui = Open(new GUI());
         var ico = Get<NotifyIcon>(gui, "_ico");
@@ -16,14 +16,14 @@ public class TrayTests : GuiTest
         Tick(gui);
         Assert.Equal((true, "1", "Welcome", "Notifications appear here one by one.\n"),
             (ico.Visible, ico.Tag, ico.BalloonTipTitle, ico.BalloonTipText));
-        for (var i = 0; i < 3; i++)
-            Tick(gui);
-        Assert.Equal(("4", "Welcome\nNew version\nWitamy\nNowa wersja"), (ico.Tag, ico.Text));
+        Tick(gui);
+        Assert.Equal(("2", "Welcome\nNew version"), (ico.Tag, ico.Text));
 
-        for (var i = 0; i < 3; i++)
+        // The two Polish notes, the config and the license note, then the end.
+        for (var i = 0; i < 5; i++)
         {
             Tick(gui);
-            Assert.Equal((false, "4"), (ico.Visible, ico.Tag));
+            Assert.Equal((false, "2"), (ico.Visible, ico.Tag));
         }
     }
 
