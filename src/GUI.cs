@@ -158,8 +158,9 @@ public partial class GUI : Form
 
             _nIco?.Display(note);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            Debug.WriteLine("Error in GUI.timerOnTick: " + ex.Message);
         }
     }
 
@@ -187,7 +188,7 @@ public partial class GUI : Form
 
     private void _settings_btn_Click(object sender, EventArgs e)
     {
-        var dlg = new Settings_dlg();
+        using var dlg = new Settings_dlg();
         dlg.ShowDialog();
     }
 }
