@@ -28,37 +28,33 @@ internal static class Program
         Application.Run(new GUI());
     }
 
-    private static Assembly Library_AssemblyResolve(object? sender, ResolveEventArgs args) {
+    private static Assembly? Library_AssemblyResolve(object? sender, ResolveEventArgs args) {
         // Only the simple name before the first comma is compared. Version, culture and key are
         // ignored.
-        var name = args.Name.Split(",".ToCharArray())[0];
+        var name = args.Name.Split(',')[0];
 
         // Library and License are embedded once per architecture and chosen by process bitness.
         // UserPC has a single build.
         var target = GetBuildTarget();
-        var names = Assembly.GetExecutingAssembly().GetManifestResourceNames();
 
-        Assembly asm;
         if (name == "Library") {
             // Manifest resource names carry the default-namespace prefix.
-            using var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("WinNotifications." + $"Library_{target}.dll");
+            using var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream($"WinNotifications.Library_{target}.dll");
 
-            asm = Loadstream(stream);
+            return Loadstream(stream);
         }
         else if (name == "License") {
             using var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("WinNotifications." + $"License_{target}.dll");
 
-            asm = Loadstream(stream);
+            return Loadstream(stream);
         }
         else if (name == "UserPC") {
             using var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("WinNotifications.UserPC.dll");
 
-            asm = Loadstream(stream);
+            return Loadstream(stream);
         }
-        else
-            return null;
 
-        return asm;
+        return null;
     }
 
     private static Assembly Loadstream(Stream? stream) {
