@@ -9,18 +9,14 @@ public class ConfigNotificator : INotificator
     public void Display(Notification note)
     {
         // Only config notices are handled here; all others are ignored.
-        if (note is not ConfigNotification)
+        if (note is not ConfigNotification config)
             return;
 
         // Save errors derived from SystemException are only logged, so Run still goes on to the
         // remaining notes.
         try
         {
-            var Note = note as ConfigNotification;
-            if (Note == null)
-                return;
-            var saver = new ConfigNotificationWriter(Note);
-            saver.Save();
+            new ConfigNotificationWriter(config).Save();
         }
         catch (SystemException e)
         {
@@ -31,7 +27,7 @@ public class ConfigNotificator : INotificator
     internal void Run()
     {
         // Every stored note is applied, without the language filter used for display.
-        foreach (Notification? note in Forum_Notis_mem.Get())
+        foreach (var note in Forum_Notis_mem.Get())
             Display(note);
     }
 }
