@@ -26,21 +26,20 @@ public class CNotis_GUI : Notis_GUI
         if (note is ActiveLic_Noti)
             return;
 
-        foreach (var not in _notificators)
-            not.Display(note);
+        foreach (var notificator in _notificators)
+            notificator.Display(note);
     }
 
     public void Display()
     {
         // SetNotifications must have been called first; this method does not check whether _notis
         // is set.
-        foreach (Notification Noti in _notis)
+        foreach (Notification note in _notis)
         {
-            var lang = CultureInfo.CurrentCulture;
             // Only notes whose language matches the two-letter code of the current culture are
             // shown.
-            if (Noti.IsLanguage(lang.TwoLetterISOLanguageName))
-                Display(Noti);
+            if (note.IsLanguage(CultureInfo.CurrentCulture.TwoLetterISOLanguageName))
+                Display(note);
         }
     }
 }
