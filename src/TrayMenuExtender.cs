@@ -11,12 +11,12 @@ public static class TrayMenuExtender
     /// Items are appended, so calling this twice on one menu duplicates them.
     /// </summary>
     public static void InitAgentItems(this ContextMenuStrip menu) {
-        menu.addDisableThis();
+        menu.AddDisableThis();
         menu.AddDisableAll();
-        menu.PinThis();
+        menu.AddPinThis();
     }
 
-    private static void addDisableThis(this ContextMenuStrip menu) {
+    private static void AddDisableThis(this ContextMenuStrip menu) {
         var item = new ToolStripMenuItem();
         item.Text = Txt.Get("IDS_DisableNotification");
         item.Click += onClickDisable;
@@ -32,7 +32,7 @@ public static class TrayMenuExtender
         menu.Items.Add(item);
     }
 
-    private static void PinThis(this ContextMenuStrip menu) {
+    private static void AddPinThis(this ContextMenuStrip menu) {
         var item = new ToolStripMenuItem();
         item.Text = Txt.Get("IDS_PinNotification");
         item.Click += onClickPin;
@@ -40,25 +40,25 @@ public static class TrayMenuExtender
         menu.Items.Add(item);
     }
 
-    private static void onClickDisable(object? Sender, EventArgs e) {
-        var sender = Sender as ToolStripMenuItem;
+    private static void onClickDisable(object? sender, EventArgs e) {
+        var item = sender as ToolStripMenuItem;
         // Owner is the menu strip the item was added to. Its tag is the ID of the note last shown
         // as a balloon.
-        var menu = sender.Owner;
+        var menu = item.Owner;
 
         // Only that one note is excluded, not the whole notification set.
         ExcludedNotifications.Add(new RegistredNotification(menu.Tag.ToString()));
     }
 
-    private static void onClickDisableAll(object? Sender, EventArgs e) {
+    private static void onClickDisableAll(object? sender, EventArgs e) {
         GUI.SetDisabled();
     }
 
-    private static void onClickPin(object? Sender, EventArgs e) {
-        var sender = Sender as ToolStripMenuItem;
+    private static void onClickPin(object? sender, EventArgs e) {
+        var item = sender as ToolStripMenuItem;
         // The menu and the form's timer share the form's components container. With the timer
         // stopped, the shown note keeps its icon, tooltip and menu in the tray.
-        foreach (var timer in sender.Owner.Container.Components.OfType<Timer>())
+        foreach (var timer in item.Owner.Container.Components.OfType<Timer>())
             timer.Stop();
     }
 }
