@@ -17,21 +17,21 @@ public static class GridExtender
     /// </summary>
     public static void InitColumns(this DataGridView grid)
     {
-        var cit = grid.Columns.Add(COLUMN_TOPIC_NAME, COLUMN_TOPIC_NAME);
-        grid.Columns[cit].Width = COLUMN_TOPIC_WIDTH;
-        grid.Columns[cit].ReadOnly = true;
+        var topicIndex = grid.Columns.Add(COLUMN_TOPIC_NAME, COLUMN_TOPIC_NAME);
+        grid.Columns[topicIndex].Width = COLUMN_TOPIC_WIDTH;
+        grid.Columns[topicIndex].ReadOnly = true;
 
-        var cnt = grid.Columns.Add(COLUMN_CONTENT_NAME, COLUMN_CONTENT_NAME);
-        grid.Columns[cnt].ReadOnly = true;
+        var contentIndex = grid.Columns.Add(COLUMN_CONTENT_NAME, COLUMN_CONTENT_NAME);
+        grid.Columns[contentIndex].ReadOnly = true;
 
-        var cli = new DataGridViewLinkColumn();
-        cli.Name = COLUMN_LINK_NAME;
-        cli.Width = COLUMN_LINK_WIDTH;
-        grid.Columns.Add(cli);
+        var linkColumn = new DataGridViewLinkColumn();
+        linkColumn.Name = COLUMN_LINK_NAME;
+        linkColumn.Width = COLUMN_LINK_WIDTH;
+        grid.Columns.Add(linkColumn);
 
         // The content column takes what is left. With the designer width of 599 and three columns,
         // this gives 599 - 100 - 200 - 3 = 296.
-        grid.Columns[cnt].Width = grid.Width - grid.Columns[cit].Width - cli.Width - grid.Columns.Count;
+        grid.Columns[contentIndex].Width = grid.Width - grid.Columns[topicIndex].Width - linkColumn.Width - grid.Columns.Count;
     }
 
     public static void Insert(this DataGridView grid, Notification note)
