@@ -106,7 +106,7 @@ partial class GUI
             this.iShowMore,
             this.iDisable,
             this.iClose});
-            this._mainMenu.Name = "_menu";
+            this._mainMenu.Name = "_mainMenu";
             this._mainMenu.Size = new System.Drawing.Size(154, 70);
             //
             // iShowMore
